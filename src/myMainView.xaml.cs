@@ -16,6 +16,9 @@ namespace NavigationMasterDetail
 		public myMainView()
         {
             InitializeComponent();
+            Items = new ObservableCollection<string> { "Home" };
+            menuList = new List<MasterPageItem> { new MasterPageItem { Title = "Logout", TargetType = typeof(Logout) } };
+            BindingContext = this;
         }
 
         void OnMenuItemSelected(object sender, SelectedItemChangedEventArgs e)

@@ -1,0 +1,8 @@
+namespace NavigationMasterDetail.Models
+{
+    public class AccessPoint
+    {
+        public string Mac { get; set; }
+        public string RoomName { get; set; }
+    }
+}

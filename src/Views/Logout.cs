@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace NavigationMasterDetail.Views
+{
+    public class Logout : ContentPage
+    {
+    }
+}
