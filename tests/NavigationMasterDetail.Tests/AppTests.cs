@@ -1,6 +1,7 @@
 using System.Reflection;
 using NavigationMasterDetail;
 using NavigationMasterDetail.Home;
+using NavigationMasterDetail.Models;
 using Xamarin.Forms;
 using Xunit;
 
@@ -36,5 +37,47 @@ public class AppTests
         var phone = NewPhone();
         Assert.IsType<LoginPage>(((NavigationPage)phone.App.MainPage).CurrentPage);
         Assert.Contains("[1] entry Username: alice", phone.Do("1 alice"));
+    }
+
+    [Fact]
+    public void SignInStoresInstallRecordFillsGlobalsAndOpensMainPage()
+    {
+        var phone = SignedIn();
+        Assert.IsType<MainPage>(phone.App.MainPage.Navigation.ModalStack.Single());
+        var record = App.DAUtil.GetAllAppTable().Single();
+        Assert.Equal((1, 2), (record.id, record.appver));
+        Assert.Matches("^WelsatorApp[0-9]{6}$", record.appid);
+        Assert.Equal(Global.myAppDetails.item_mynum, record.mynum);
+        Assert.Equal(new[] { "alice", "Staff", "Alice Jones", "Computing", "alice@university.example", "Welsator", "2" },
+            new[] { Global.UserLoginDetails.u_Userid, Global.UserLoginDetails.u_Usertype, Global.UserLoginDetails.u_Name,
+                Global.UserLoginDetails.u_Dept, Global.UserLoginDetails.u_Email, Global.UserLoginDetails.u_app_name,
+                Global.UserLoginDetails.u_curr_version });
+        Assert.Equal(("1", "1", "Active"), (Global.myAppMenu.mnu_main, Global.myAppMenu.mnu_sub, Global.myAppMenu.mnu_status));
+    }
+
+    [Fact]
+    public void SecondSignInKeepsAppidAndAppverAndStoresNewMynum()
+    {
+        var phone = SignedIn();
+        var first = App.DAUtil.GetAllAppTable().Single();
+        phone.Do("4");
+        phone.Do("1 bob");
+        phone.Do("2 bob123");
+        phone.Do("3");
+        var second = App.DAUtil.GetAllAppTable().Single();
+        Assert.Equal("bob", Global.UserLoginDetails.u_Userid);
+        Assert.Equal((first.appid, first.appver), (second.appid, second.appver));
+        Assert.NotEqual(first.mynum, second.mynum);
+        Assert.Equal(Global.myAppDetails.item_mynum, second.mynum);
+    }
+
+    [Fact]
+    public void RefusedSignInShowsAlertAndOpensNothing()
+    {
+        var phone = NewPhone();
+        phone.Do("1 alice");
+        phone.Do("2 wrong");
+        Assert.Contains("ALERT Welsator: Invalid Username or Password", phone.Do("3"));
+        Assert.Empty(phone.App.MainPage.Navigation.ModalStack);
     }
 }
