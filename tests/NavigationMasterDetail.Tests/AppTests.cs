@@ -80,4 +80,12 @@ public class AppTests
         Assert.Contains("ALERT Welsator: Invalid Username or Password", phone.Do("3"));
         Assert.Empty(phone.App.MainPage.Navigation.ModalStack);
     }
+
+    [Fact]
+    public void WifiScanAlertsRoomOfStrongestKnownAccessPointOnly()
+    {
+        var phone = NewPhone();
+        Assert.Contains("ALERT My Location: Currently in Library", phone.Do("wifi 02:1a:2b:00:00:01 -70 02:1a:2b:00:00:02 -40"));
+        Assert.DoesNotContain("ALERT", phone.Do("wifi 02:1A:2B:00:00:01 -70 02:00:00:00:00:99 -40"));
+    }
 }
