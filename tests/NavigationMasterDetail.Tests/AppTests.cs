@@ -2,6 +2,8 @@ using System.Reflection;
 using NavigationMasterDetail;
 using NavigationMasterDetail.Home;
 using NavigationMasterDetail.Models;
+using NavigationMasterDetail.ViewModels;
+using NavigationMasterDetail.Views;
 using Xamarin.Forms;
 using Xunit;
 
@@ -87,5 +89,75 @@ public class AppTests
         var phone = NewPhone();
         Assert.Contains("ALERT My Location: Currently in Library", phone.Do("wifi 02:1a:2b:00:00:01 -70 02:1a:2b:00:00:02 -40"));
         Assert.DoesNotContain("ALERT", phone.Do("wifi 02:1A:2B:00:00:01 -70 02:00:00:00:00:99 -40"));
+    }
+
+    [Fact]
+    public void PageButtonsOpenTheirPages()
+    {
+        Assert.Contains("== LoginPage", NewPhone().Do("4"));
+        Assert.Contains("== HomePage1", NewPhone().Do("5"));
+        Assert.Contains("== HomePage2", NewPhone().Do("6"));
+    }
+
+    [Fact]
+    public void MainPageTabsShowMenuConferenceAndVersion()
+    {
+        var phone = SignedIn();
+        Assert.Contains("[1] tab Menu (current)", phone.Do("1"));
+        Assert.Contains("== TestPage3", phone.Do("2"));
+        Assert.Contains("== Versionupdate", phone.Do("3"));
+    }
+
+    [Fact]
+    public void MenuRowOpensMainPageAndLogoutOpensFreshMenu()
+    {
+        var phone = SignedIn();
+        phone.Do("7");
+        var stack = phone.App.MainPage.Navigation.ModalStack;
+        Assert.Equal(2, stack.OfType<MainPage>().Count());
+        var view = (myMainView)((MainPage)stack[0]).Children[0];
+        Assert.Null(((StackLayout)view.Content).Children.OfType<ListView>().First().SelectedItem);
+        phone.Do("8");
+        Assert.IsType<myMainView>(((NavigationPage)stack.Last()).CurrentPage);
+    }
+
+    [Fact]
+    public void ConferenceImagesOpenEbookAndTestPage1()
+    {
+        var phone = SignedIn();
+        phone.Do("2");
+        Assert.Contains("OPEN http://www.university.example/download/conference-ebook.pdf", phone.Do("5"));
+        Assert.Contains("== TestPage1", phone.Do("4"));
+    }
+
+    [Fact]
+    public void UpdateVersionOpensDownloadUrlFromSignIn()
+    {
+        var phone = SignedIn();
+        phone.Do("3");
+        Assert.Contains("OPEN http://www.university.example/download/welsator.apk", phone.Do("4"));
+    }
+
+    class Model : ViewModelBase
+    {
+        public int Changes;
+        string name;
+        public string Name { set { SetProperty(ref name, value, onChanged: () => Changes++); } }
+    }
+
+    [Fact]
+    public void ViewModelsNotifyOncePerRealChange()
+    {
+        var names = new List<string>();
+        var details = new DetailsViewModel();
+        var model = new Model();
+        details.PropertyChanged += (sender, e) => names.Add(e.PropertyName);
+        model.PropertyChanged += (sender, e) => names.Add(e.PropertyName);
+        details.Forename = details.Forename = "Ann";
+        details.Surname = details.Surname = "Lee";
+        model.Name = model.Name = "Ann";
+        model.IsBusy = model.IsBusy = true;
+        Assert.Equal(new[] { "Forename", "Surname", "Name", "IsBusy" }, names);
+        Assert.Equal(1, model.Changes);
     }
 }
