@@ -24,11 +24,12 @@ public class AppTests
         return phone;
     }
 
-    static Phone SignedIn()
+    static Phone SignedIn() => SignIn(NewPhone(), "alice", "alice123");
+
+    static Phone SignIn(Phone phone, string user, string password)
     {
-        var phone = NewPhone();
-        phone.Do("1 alice");
-        phone.Do("2 alice123");
+        phone.Do("1 " + user);
+        phone.Do("2 " + password);
         phone.Do("3");
         return phone;
     }
@@ -63,9 +64,7 @@ public class AppTests
         var phone = SignedIn();
         var first = App.DAUtil.GetAllAppTable().Single();
         phone.Do("4");
-        phone.Do("1 bob");
-        phone.Do("2 bob123");
-        phone.Do("3");
+        SignIn(phone, "bob", "bob123");
         var second = App.DAUtil.GetAllAppTable().Single();
         Assert.Equal("bob", Global.UserLoginDetails.u_Userid);
         Assert.Equal((first.appid, first.appver), (second.appid, second.appver));
