@@ -56,7 +56,7 @@ namespace NavigationMasterDetail
 			}
 			catch (Exception ex)
 			{
-				MainPage.DisplayAlert("My Location", "Currently in ", "OK");
+				MainPage.DisplayAlert("My Location", ex.Message, "OK");
 			}
 
         }

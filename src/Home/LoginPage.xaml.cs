@@ -19,8 +19,8 @@ namespace NavigationMasterDetail.Home
 
         async void Handle_Clicked(object sender, System.EventArgs e)
         {
-            // Any failure in this block ends in the catch, which always shows the invalid username
-            // or password alert, even when the cause is storage or the network.
+            // A refused sign-in shows the invalid username or password alert; any other failure in
+            // this block, from storage, the network or the values list, shows its own message.
             try
             {
 
@@ -92,11 +92,15 @@ namespace NavigationMasterDetail.Home
 
 
             }
-            catch (Exception)
+            catch (UnauthorizedAccessException)
             {
 
                 await this.DisplayAlert(Global.AppName, "Invalid Username or Password", "OK");
 
+            }
+            catch (Exception ex)
+            {
+                await this.DisplayAlert(Global.AppName, ex.Message, "OK");
             }
 
         }
@@ -117,9 +121,11 @@ namespace NavigationMasterDetail.Home
 
         }
 
+        // One generator for every call: new ones made in quick succession can share a time seed.
+        static readonly Random rndNum = new Random();
+
         private int GetRndNumber()
         {
-            Random rndNum = new Random();
 
             // The upper bound of Next is exclusive, so results run from 100000 to 999998, always
             // six digits.

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using NavigationMasterDetail.Models;
@@ -19,6 +21,8 @@ namespace NavigationMasterDetail.Services
             using (var client = new HttpClient())
             {
                 var response = await client.PostAsync(Global.WebApiUrl + "Token", form);
+                if (response.StatusCode == HttpStatusCode.BadRequest)
+                    throw new UnauthorizedAccessException();
                 response.EnsureSuccessStatusCode();
                 return JsonConvert.DeserializeObject<Token>(await response.Content.ReadAsStringAsync());
             }
