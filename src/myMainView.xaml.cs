@@ -26,7 +26,7 @@ namespace NavigationMasterDetail
 			
 			// This compares only the target type's simple name, so any type named exactly "Logout"
 			// matches, whatever its namespace.
-			if (((MasterPageItem)e.SelectedItem).TargetType.Name.ToString() == "Logout")
+			if (((MasterPageItem)e.SelectedItem).TargetType.Name == "Logout")
 			{
 				Navigation.PushModalAsync(new NavigationPage(new myMainView()));
 			}
