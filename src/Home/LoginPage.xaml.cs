@@ -63,12 +63,12 @@ namespace NavigationMasterDetail.Home
                 }
 
 
-                LoginService _loginmodel = new LoginService();
-                Global.UserLoginDetails._accessToken = await _loginmodel.Login(username.Text, password.Text);
+                LoginService _loginService = new LoginService();
+                Global.UserLoginDetails._accessToken = await _loginService.Login(username.Text, password.Text);
 
                 ValuesService _selectValues = new ValuesService();
-                IEnumerable<string> experienceList = await _selectValues.GetValuesStart(Global.UserLoginDetails._accessToken, "values/1");
-                List<string> itemlist = experienceList.ToList();
+                IEnumerable<string> valuesList = await _selectValues.GetValuesStart(Global.UserLoginDetails._accessToken, "values/1");
+                List<string> itemlist = valuesList.ToList();
 
                 // The values list is read by position: 0 to 3 are the profile, 4 to 6 the menu
                 // rights, and 7 to 9 the app name, version and download URL. Fewer than ten items
